@@ -279,9 +279,9 @@ public class LevelManager : MonoBehaviour
     
     public void GateReach()
     {
-        // A count equal to the volume means the last map, so the count resets and the level
-        // clears. A lower count moves to the next map by reloading the scene.
-        if(LevelDataManager.instance.multiCount ==  LevelDataManager.instance.multimapVolume)
+        // The count is zero-based, so one less than the volume means the last map: the count
+        // resets and the level clears. A lower count moves to the next map by reloading the scene.
+        if(LevelDataManager.instance.multiCount ==  LevelDataManager.instance.multimapVolume - 1)
         {
             LevelDataManager.instance.multiCount = 0;
             

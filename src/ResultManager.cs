@@ -126,9 +126,10 @@ public class ResultManager : MonoBehaviour
     {
         SaveLevelPlayedData();
         
-        // Resets the designed flag, and resets the board type to "designed" for the next
+        // Resets both clear flags, and resets the board type to "designed" for the next
         // selection.
         LevelDataManager.instance.playedLevelClearCheck = false;
+        LevelDataManager.instance.playedRandomLevelClearCheck = false;
         StageInformation.instance.boardType = "designed";
         Application.LoadLevel("MainScene");
         //call sound
