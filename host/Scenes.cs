@@ -69,6 +69,16 @@ public static class Scenes
             main.mainContentsCenter[i] = Obj(tabs[i] + "Panel");
         }
 
+        // The courier and companions on top; MainTop refreshes the stats before the rows read them.
+        MainTop mainTop = Obj("MainTop").AddComponent<MainTop>();
+        mainTop.nowPlayerTopView = new GameObject[3];
+        for (int n = 1; n <= 3; n++)
+            mainTop.nowPlayerTopView[n - 1] = TopView("TopCourier" + n, "PlayerOnTop");
+        mainTop.npcCharacter1 = TopView("TopCompanion1", "NpcOnTop");
+        mainTop.npcCharacter2 = TopView("TopCompanion2", "NpcOnTop");
+        mainTop.npcCharacter3 = TopView("TopCompanion3", "NpcOnTop");
+        mainTop.npcCharacter4 = TopView("TopCompanion4", "NpcOnTop");
+
         GameObject courierInfo = Obj("CourierInfoPopup");
 
         // Delivery: the stage rows; stage1 is owned, the others are priced.
@@ -136,16 +146,6 @@ public static class Scenes
         AdRemoveButton adRemove = Obj("AdSetting", main.mainContentsCenter[4]).AddComponent<AdRemoveButton>();
         adRemove.adRemoveButtonObject = Label("AdRemove", adRemove.gameObject, "remove ads").gameObject;
         adRemove.adRemovedObject = Label("AdRemoved", adRemove.gameObject, "ads removed").gameObject;
-
-        // The courier and companions on top.
-        MainTop mainTop = Obj("MainTop").AddComponent<MainTop>();
-        mainTop.nowPlayerTopView = new GameObject[3];
-        for (int n = 1; n <= 3; n++)
-            mainTop.nowPlayerTopView[n - 1] = TopView("TopCourier" + n, "PlayerOnTop");
-        mainTop.npcCharacter1 = TopView("TopCompanion1", "NpcOnTop");
-        mainTop.npcCharacter2 = TopView("TopCompanion2", "NpcOnTop");
-        mainTop.npcCharacter3 = TopView("TopCompanion3", "NpcOnTop");
-        mainTop.npcCharacter4 = TopView("TopCompanion4", "NpcOnTop");
 
         // The level selector prefab, opened under "Camera".
         GameObject selector = Obj("LevelSelector");
