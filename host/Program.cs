@@ -11,6 +11,8 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
+    static readonly string[] Directions = { "left", "right", "up", "down" };
+
     public static void Main()
     {
         Directory.CreateDirectory(Application.persistentDataPath);
@@ -23,14 +25,15 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            float seconds;
             if (words.Length == 0)
                 continue;
             if (words[0] == "click" && words.Length > 1)
                 Click(words[1], words.Length > 2 ? words[2] : "OnClick");
-            else if (words[0] == "move" && words.Length > 1)
+            else if (words[0] == "move" && words.Length > 1 && Array.IndexOf(Directions, words[1]) >= 0)
                 Move(words[1]);
-            else if (words[0] == "wait" && words.Length > 1)
-                Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+            else if (words[0] == "wait" && words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                Engine.Run(seconds);
             else if (words[0] == "show")
                 Show();
             else
