@@ -442,9 +442,9 @@ public class BoardManager : MonoBehaviour {
             m_mapData.data = new char[m_mapData.length, m_mapData.width];
             for (int l = 0; l < m_mapData.length; l++)
             {
-                // A file with fewer rows than stated stops early and leaves the rest as '\0',
-                // which places nothing.
-                if (lines.Length <= l + 1) { break; }
+                // A file with fewer rows than stated stops at the first row it lacks and leaves the
+                // rest as '\0', which places nothing.
+                if (lines.Length <= m_mapData.length - l) { break; }
                 // Rows are read from the bottom of the file upward, so the last line becomes row 0
                 // and the file reads the same as the screen, with y going up.
                 string[] datas2 = lines[m_mapData.length - l].Split(separator, option);

@@ -172,6 +172,14 @@ public class LevelManager : MonoBehaviour
             interstitial.Show();
         }
     }
+
+    // Each scene load makes a new banner and interstitial in Start, so the scene's own are
+    // released when it unloads.
+    void OnDestroy()
+    {
+        bannerView.Destroy();
+        interstitial.Destroy();
+    }
     //////////////////////////
     void InitDesignedGame()
     {

@@ -96,10 +96,9 @@ public class StageListItem : MonoBehaviour
 
         if (StageInformation.instance.clearLevelNum != 0)
         {
-            // With maxLevel 10 and 4 cleared the selector opens on 5; with 10 cleared, or already
-            // on 10, it stays on 10.
-            if (StageInformation.instance.currentLevelNum == StageInformation.instance.maxLevelNum ||
-                StageInformation.instance.clearLevelNum == StageInformation.instance.maxLevelNum)
+            // With maxLevel 10 and 4 cleared the selector opens on 5; with 10 cleared it stays on
+            // 10. currentLevelNum may still hold another stage's level, so only the clears count.
+            if (StageInformation.instance.clearLevelNum == StageInformation.instance.maxLevelNum)
             {
                 StageInformation.instance.currentLevelNum = maxLevel;
             } 

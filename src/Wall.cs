@@ -27,7 +27,7 @@ public class Wall : MonoBehaviour
 	public void DamageWall (int loss)
 	{
 		//Set spriteRenderer to the damaged wall sprite.
-        if (spriteRenderer.sprite != dmgSprite)
+        if (spriteRenderer.sprite != dmgSprite && spriteRenderer.sprite != dmgSprite2)
         {
             spriteRenderer.sprite = dmgSprite;
         }

@@ -26,6 +26,8 @@ namespace GoogleMobileAds.Api
         public void Show() { System.Console.WriteLine("ad: banner shown"); }
 
         public void Hide() { System.Console.WriteLine("ad: banner hidden"); }
+
+        public void Destroy() { }
     }
 
     public class InterstitialAd
@@ -39,5 +41,7 @@ namespace GoogleMobileAds.Api
         public bool IsLoaded() { return loaded; }
 
         public void Show() { System.Console.WriteLine("ad: interstitial shown"); }
+
+        public void Destroy() { loaded = false; }
     }
 }
