@@ -186,14 +186,12 @@ public class BoardManager : MonoBehaviour {
                 else if (m_mapData.data[l, w] == 'g')
                 {
                     Vector3 gatewayPos = new Vector3(w, l, 0);
-                    GameObject gatewayGameObj = gateway;
-                    Instantiate(gatewayGameObj, gatewayPos, Quaternion.identity);
+                    Instantiate(gateway, gatewayPos, Quaternion.identity);
                 }
                 else if (m_mapData.data[l, w] == 't')
                 {
                     Vector3 firePos = new Vector3(w, l, 0);
-                    GameObject fireGameObj = trapFire;
-                    Instantiate(fireGameObj, firePos, Quaternion.identity);
+                    Instantiate(trapFire, firePos, Quaternion.identity);
                 }
             }
         }
@@ -249,7 +247,7 @@ public class BoardManager : MonoBehaviour {
                     toInstantiate = outerWallTiles[Random.Range(0, outerWallTiles.Length)];
                 }
 
-                GameObject instace = Instantiate(toInstantiate, new Vector3(w, l, 0f), Quaternion.identity) as GameObject;
+                GameObject instace = Instantiate(toInstantiate, new Vector3(w, l, 0f), Quaternion.identity);
                 instace.transform.SetParent(boardHolder);
             }
         }
@@ -272,7 +270,7 @@ public class BoardManager : MonoBehaviour {
                 }
 
                 GameObject instace = Instantiate(toInstantiate, new Vector3(w, l, 0f),
-                    Quaternion.identity) as GameObject;
+                    Quaternion.identity);
 
                 instace.transform.SetParent(boardHolder);
             }
@@ -313,8 +311,7 @@ public class BoardManager : MonoBehaviour {
         for (int i = 0; i < objectCount; i++)
         {
             Vector3 randomPosition = RandomPosition();
-            GameObject tileChoice = tileObject;
-            Instantiate(tileChoice, randomPosition, Quaternion.identity);
+            Instantiate(tileObject, randomPosition, Quaternion.identity);
         }
     }
 
@@ -468,10 +465,7 @@ public class BoardManager : MonoBehaviour {
         // centred on whole numbers.
         Vector3 tileGridPos = new Vector3(-0.5f, 7.5f, 0f);
 
-        GameObject inputGameObj = stageTileGrid[stageGridNum];
-        GameObject toInstantiate = inputGameObj;
-
-        GameObject instace = Instantiate(toInstantiate, tileGridPos, Quaternion.identity) as GameObject;
+        Instantiate(stageTileGrid[stageGridNum], tileGridPos, Quaternion.identity);
     }
     // Update is called once per frame
     void Update () {

@@ -13,7 +13,7 @@ public class EffectTextManager : MonoBehaviour
 	/// </summary>
 	public void CreateEffectText(Vector3 position, int text, string numbertype)
 	{	
-		GameObject newText = Instantiate(effectText, position, Quaternion.identity) as GameObject;
+		GameObject newText = Instantiate(effectText, position, Quaternion.identity);
 		newText.transform.SetParent (canvasTransform);
 		// Reparenting under the canvas can leave the clone with a scale other than one, so it is
 		// reset to keep every number the prefab's size.

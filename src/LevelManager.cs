@@ -104,7 +104,7 @@ public class LevelManager : MonoBehaviour
             {
                 // Indexed by level minus one, so level 1 uses element 0; each designed stage1
                 // level needs a matching entry.
-                GameObject display = NGUITools.AddChild(GameObject.Find("Camera"), tutorialContents[nowLevelNumCheck - 1]);
+                NGUITools.AddChild(GameObject.Find("Camera"), tutorialContents[nowLevelNumCheck - 1]);
                 bubbleObject.SetActive(true);
                 receiverCommentLabel.text = I2.Loc.ScriptLocalization.Get("Tutorial/tutorial_comment" + nowLevelNumCheck);
             }

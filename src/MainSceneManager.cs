@@ -44,10 +44,7 @@ public class MainSceneManager : MonoBehaviour
 		mainContentsCenter [0].SetActive (false);
 		// Needs a scene object named "Camera". The selector is added as its child at local origin.
 		GameObject o = NGUITools.AddChild (GameObject.Find("Camera"), levelSelectorObject);
-		Vector3 pos = Vector3.zero;
-		pos.x = 0;
-		pos.y = 0;
-		o.transform.localPosition = pos;
+		o.transform.localPosition = Vector3.zero;
 	}
 
 	//mainSceneRefesh

@@ -33,7 +33,7 @@ public class MainTop : MonoBehaviour {
     {
         // Remove any courier already shown so that a second call does not leave two on top.
         Destroy(GameObject.FindGameObjectWithTag("PlayerOnTop"));
-        GameObject topPlayerShow = (GameObject)Instantiate(nowPlayerTopView[PlayerManager.instance.nowSelectedPlayer], playerPosition, Quaternion.identity);
+        Instantiate(nowPlayerTopView[PlayerManager.instance.nowSelectedPlayer], playerPosition, Quaternion.identity);
     }
 
     void CollectionItems()
