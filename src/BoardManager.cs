@@ -444,11 +444,11 @@ public class BoardManager : MonoBehaviour {
                 if (lines.Length <= m_mapData.length - l) { break; }
                 // Rows are read from the bottom of the file upward, so the last line becomes row 0
                 // and the file reads the same as the screen, with y going up.
-                string[] datas2 = lines[m_mapData.length - l].Split(separator, option);
+                string[] rowCells = lines[m_mapData.length - l].Split(separator, option);
                 for (int w = 0; w < m_mapData.width; w++)
                 {
-                    if (datas2.Length <= w) { break; }
-                    m_mapData.data[l, w] = datas2[w][0];
+                    if (rowCells.Length <= w) { break; }
+                    m_mapData.data[l, w] = rowCells[w][0];
                 }
             }
         }
